@@ -1,0 +1,5 @@
+public enum RequestFormat
+{
+    XML,
+    JSON
+}

@@ -1,0 +1,8 @@
+using System;
+
+namespace VK.Core
+{
+
+    [Serializable]
+    public delegate void ResponseCallback(string s);
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace VK.VKApi
+{
+    [Serializable]
+    public enum SortType
+    {
+        Date = 0,
+        Duration = 1
+    }
+}
