@@ -12,8 +12,8 @@ namespace VK.VKApi
         {
             var callingCode = callback.Method.ToString().Remove(0, 5);
             string myparams = "uid:" + uid +
-                              (fields == UsrFields.None ? string.Empty : ";fields:" + fields.ToString().Replace(" ", string.Empty)) +
-                              (nameCase == NameCase.None ? string.Empty : ";name_case:" + nameCase) +
+                              (fields == UsrFields.Default ? string.Empty : ";fields:" + fields.ToString().Replace(" ", string.Empty)) +
+                              (nameCase == NameCase.nom_Default ? string.Empty : ";name_case:" + nameCase) +
                               (count == -1 ? string.Empty : ";count:" + count) +
                               (offset == -1 ? string.Empty : ";offset:" + offset);
             JSCore.Api("friends.get", myparams, callingCode.Substring(0, callingCode.IndexOf('(')));
