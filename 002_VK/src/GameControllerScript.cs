@@ -57,6 +57,7 @@ public class GameControllerScript : MonoBehaviour {
     public ScoreOverlayController lifeText;
     public ScoreOverlayController bestScoreText;
    
+    public TimeBarControllerScript timeBar;
 
     string GameType = "Easy";  // "Free" / "Easy" / "Hard"
     public int StartLife = 5;
@@ -309,7 +310,7 @@ public class GameControllerScript : MonoBehaviour {
         Score = 0;
 
         saveScript.Load();
-        saveScript.Save("Easy", CurrentScore);
+        saveScript.Save(GameType, CurrentScore);
 
         Debug.Log("SCORE : " + CurrentScore);
         int bestScore = 0;
@@ -431,5 +432,6 @@ public class GameControllerScript : MonoBehaviour {
 
     public void UpdateTime()
     {
+        timeBar.timeBelow(StartTime, Time);
     }
 }

@@ -161,6 +161,7 @@ public class GeneratorControllerScript : MonoBehaviour {
 		
 		// The inner object gets its controller reference and its components enabled before the
 		// clone is activated.
+		clonPrefab = clon.GetComponent<SharOverlayScript>().Prefab;
 		clonPrefab.GetComponent<BallControllerScript>().controllerScript = controllerScript;
 		clonPrefab.GetComponent<BallControllerScript>().enabled = true;
 		clonPrefab.GetComponent<SpriteRenderer>().enabled = true;

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Best scores live only in these fields. Load just logs them.
+/// Best scores live in PlayerPrefs under easyPath and hardPath; Load reads them into these fields.
 /// </summary>
 public class SaveScript : MonoBehaviour {
 	
@@ -36,10 +36,12 @@ public class SaveScript : MonoBehaviour {
 	
 	void SaveEasy(int score) {
 		easyScore = score;
+		SavePlayerPrefs(easyPath, score);
 	}
 	
 	void SaveHard(int score) {
 		hardScore = score;
+		SavePlayerPrefs(hardPath, score);
 	}
 	
 	public void Load() {
@@ -48,25 +50,29 @@ public class SaveScript : MonoBehaviour {
 	}
 	
 	void LoadEasy() {
+		easyScore = LoadFromPlayerPrefs(easyPath);
 		Debug.Log("Easy : " + easyScore);
 	}
 	
 	void LoadHard() {		
+		hardScore = LoadFromPlayerPrefs(hardPath);
 		Debug.Log("Hard : " + hardScore);
 	}
 	
 	/// <summary>
-	/// Always returns 0.
+	/// 0 when nothing was saved under that name.
 	/// </summary>
 	int LoadFromPlayerPrefs(string name) {
-		int levelCount = 0;
+		int levelCount = PlayerPrefs.GetInt(name);
 		
 		return levelCount;
 	}
 	
 	void SavePlayerPrefs(string name, int score) {
+		PlayerPrefs.SetInt(name, score);
 	}
 
 	public void OnApplicationQuit () {
+		PlayerPrefs.Save();
 	}
 }

@@ -52,6 +52,9 @@ public class TouchAction : MonoBehaviour {
 			case "Pig" :				
 				gameControllerScript.ObjectClick("Pig", aHit.transform.gameObject);
 				break;
+			case "Object":
+				aHit.transform.gameObject.GetComponent<BallControllerScript>().OnClick(true);
+				break;
 		  }
 		}
 	}

@@ -104,17 +104,16 @@ namespace UnityEngine
 
     public static class Physics2D
     {
-        /// <summary>The active BoxCollider2D whose box, scaled by localScale, holds the point.</summary>
+        /// <summary>
+        /// The active BoxCollider2D whose box, scaled by localScale, holds the point; where boxes
+        /// overlap, the one whose centre is nearest.
+        /// </summary>
         public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction)
         {
-            BoxCollider2D hit = Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<BoxCollider2D>()).FirstOrDefault(box =>
-            {
-                Vector3 scale = box.transform.localScale;
-                Vector3 center = box.transform.position;
-                return box.enabled
-                    && System.Math.Abs(origin.x - center.x - box.offset.x * scale.x) <= System.Math.Abs(box.size.x * scale.x) / 2
-                    && System.Math.Abs(origin.y - center.y - box.offset.y * scale.y) <= System.Math.Abs(box.size.y * scale.y) / 2;
-            });
+            BoxCollider2D hit = Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<BoxCollider2D>())
+                .Select(box => (box, dx: origin.x - box.transform.position.x - box.offset.x * box.transform.localScale.x, dy: origin.y - box.transform.position.y - box.offset.y * box.transform.localScale.y))
+                .Where(b => b.box.enabled && System.Math.Abs(b.dx) <= System.Math.Abs(b.box.size.x * b.box.transform.localScale.x) / 2 && System.Math.Abs(b.dy) <= System.Math.Abs(b.box.size.y * b.box.transform.localScale.y) / 2)
+                .OrderBy(b => b.dx * b.dx + b.dy * b.dy).Select(b => b.box).FirstOrDefault();
             return new RaycastHit2D { transform = hit?.transform };
         }
     }
