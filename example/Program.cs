@@ -13,8 +13,11 @@ switch (args.Length == 1 ? args[0] : null)
         Engine.Reset(Environment.TickCount);
         Scenes.BuildHealth();
         break;
+    case "vk":
+        VkExample.Run();
+        return 0;
     default:
-        Console.WriteLine("usage: dotnet run --project example -- game|health");
+        Console.WriteLine("usage: dotnet run --project example -- game|health|vk");
         return 2;
 }
 Engine.Frame();
