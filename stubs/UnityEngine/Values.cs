@@ -32,10 +32,6 @@ namespace UnityEngine
             this.z = z;
         }
 
-        public Vector3(float x, float y) : this(x, y, 0)
-        {
-        }
-
         public static Vector3 zero => new Vector3(0, 0, 0);
 
         public static Vector3 operator +(Vector3 a, Vector3 b)
@@ -124,8 +120,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime => Engine.step;
-
-        public static float time => (float)Engine.now;
     }
 
     public static class Screen
