@@ -7,14 +7,21 @@ static class Play
     public static GameControllerScript Game(string mode = null)
     {
         Output.NewRun();
+        GameControllerScript controller = Scene();
+        if (mode != null)
+            Do("tap " + mode + "Button");
+        return controller;
+    }
+
+    /// <summary>The game scene built and its first frame run, keeping what PlayerPrefs hold.</summary>
+    public static GameControllerScript Scene()
+    {
         GameControllerScript controller = null;
         Output.Of(() =>
         {
             controller = Scenes.BuildGame();
             Engine.Frame();
         });
-        if (mode != null)
-            Do("tap " + mode + "Button");
         return controller;
     }
 

@@ -34,11 +34,17 @@ public class RequestTests : IDisposable
         reply = text;
     }
 
-    Dictionary<string, string> Reply()
+    /// <summary>Runs frames until the answer or the error is in, at most 10 s.</summary>
+    void Wait()
     {
         Stopwatch watch = Stopwatch.StartNew();
         while (reply == null && error == null && watch.Elapsed.TotalSeconds < 10)
             Engine.Frame();
+    }
+
+    Dictionary<string, string> Reply()
+    {
+        Wait();
         Assert.Null(error);
         return requests.DecodeJSON(reply);
     }
@@ -88,9 +94,7 @@ public class RequestTests : IDisposable
     {
         requests.Init("http://127.0.0.1:" + VkExample.FreePort() + "/method", "4321", "77", RequestFormat.JSON, "secret", string.Empty, "session");
         requests.SendRequest("getProfiles", OnReply, "uids=1");
-        Stopwatch watch = Stopwatch.StartNew();
-        while (error == null && watch.Elapsed.TotalSeconds < 10)
-            Engine.Frame();
+        Wait();
         Assert.Contains("refused", error);
         Assert.Null(reply);
     }

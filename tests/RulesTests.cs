@@ -113,12 +113,7 @@ public class RulesTests
         Output.Of(Engine.Quit);
 
         Engine.Reset(2);
-        GameControllerScript controller = null;
-        Output.Of(() =>
-        {
-            controller = Scenes.BuildGame();
-            Engine.Frame();
-        });
+        GameControllerScript controller = Play.Scene();
         Assert.Equal(best, controller.saveScript.easyScore);
     }
 }

@@ -107,7 +107,7 @@ namespace UnityEngine
     /// <summary>Kept in a small file in the working folder, so that they last from one run to the next.</summary>
     public static class PlayerPrefs
     {
-        const string File = "PlayerPrefs.txt";
+        const string FileName = "PlayerPrefs.txt";
         static Dictionary<string, int> values;
 
         static Dictionary<string, int> Values
@@ -116,8 +116,8 @@ namespace UnityEngine
             {
                 if (values == null)
                 {
-                    values = System.IO.File.Exists(File)
-                        ? System.IO.File.ReadAllLines(File).Select(line => line.Split('=')).ToDictionary(pair => pair[0], pair => int.Parse(pair[1]))
+                    values = File.Exists(FileName)
+                        ? File.ReadAllLines(FileName).Select(line => line.Split('=')).ToDictionary(pair => pair[0], pair => int.Parse(pair[1]))
                         : new Dictionary<string, int>();
                 }
                 return values;
@@ -141,7 +141,7 @@ namespace UnityEngine
 
         public static void Save()
         {
-            System.IO.File.WriteAllLines(File, Values.Select(pair => pair.Key + "=" + pair.Value));
+            File.WriteAllLines(FileName, Values.Select(pair => pair.Key + "=" + pair.Value));
         }
     }
 }
