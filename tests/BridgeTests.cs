@@ -1,3 +1,5 @@
+using System;
+using System.Globalization;
 using UnityEngine;
 using VK.Core;
 using VK.JSApi;
@@ -8,6 +10,18 @@ public class BridgeTests
 {
     void OnReply(string reply)
     {
+    }
+
+    /// <summary>Runs the scripts that the action hands the page, on a page whose VK object keeps the API calls and handlers.</summary>
+    static Jint.Engine OnPage(Action action)
+    {
+        var page = new Jint.Engine();
+        page.Execute("var calls = [], handlers = []; var VK = { api: function(method, pars) { calls.push(pars); }, " +
+            "addCallback: function(name, handler) { handlers.push(handler); }, " +
+            "removeCallback: function(name, handler) { if (handlers.indexOf(handler) >= 0) handlers.splice(handlers.indexOf(handler), 1); } };");
+        foreach (string script in Output.Of(action).Split("ExternalEval: ", StringSplitOptions.RemoveEmptyEntries))
+            page.Execute(script);
+        return page;
     }
 
     [Fact]
@@ -34,6 +48,12 @@ public class BridgeTests
         Assert.Contains("unity.SendMessage('Communicator', 'OnReply', prs)", added);
         Assert.Contains("VK.removeCallback('onSettingsChanged'", removed);
         Assert.Contains("'OnReply'", removed);
+        Jint.Engine page = OnPage(() =>
+        {
+            JSEvents.OnSettingsChanged(OnReply);
+            JSEvents.OnSettingsChanged(OnReply, true);
+        });
+        Assert.Equal("0", page.Evaluate("handlers.length").ToString());
     }
 
     [Fact]
@@ -45,6 +65,46 @@ public class BridgeTests
         Assert.Contains("VKAPI('getProfiles', 'uids:1,2;fields:first_name,photo;name_case:gen', 'OnReply');", profiles);
         Assert.Contains("VKAPI('getProfiles', 'domains:someone', 'OnReply');", domains);
         Assert.Contains("VKAPI('friends.get', 'uid:5;name_case:dat', 'OnReply');", friends);
+    }
+
+    [Fact]
+    public void ApiValuesReachThePageAsGiven()
+    {
+        Jint.Engine page = OnPage(() =>
+        {
+            VKNotes.NotesAdd("Callback; later", "Plan: eat; sleep 100%", Privacy.OnlyMe, Privacy.Default, OnReply);
+            VKNotes.NotesCreateComment(7, -1, -1, "Yes; see: %3B", OnReply);
+            VKExecute.Execute("1", "sig", "3.0", "var a = API.getProfiles({uids: 1}); return a;", "-1", -1, OnReply);
+        });
+        Assert.Equal("Callback; later", page.Evaluate("calls[0].title").ToString());
+        Assert.Equal("Plan: eat; sleep 100%", page.Evaluate("calls[0].text").ToString());
+        Assert.Equal("3", page.Evaluate("calls[0].privacy").ToString());
+        Assert.Equal("undefined", page.Evaluate("calls[0].comment_privacy").ToString());
+        Assert.Equal("Yes; see: %3B", page.Evaluate("calls[1].message").ToString());
+        Assert.Equal("var a = API.getProfiles({uids: 1}); return a;", page.Evaluate("calls[2].code").ToString());
+    }
+
+    [Fact]
+    public void PlacesCarryFractionalCoordinatesWithAPoint()
+    {
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("ru-RU");
+        try
+        {
+            string script = Output.Of(() =>
+            {
+                VKPlaces.PlacesAdd("Cafe", 55.7558f, 37.6173f, 1, -1, -1, "", OnReply);
+                VKPlaces.PlacesSearch(55.7558f, 37.6173f, "", RadiusType._100m, OnReply);
+                VKPlaces.PlacesCheckin(3, "", 55.7558f, -37.6173f, OnReply);
+            });
+            Assert.Contains("'title:Cafe;latitude:55.7558;longitude:37.6173;type:1'", script);
+            Assert.Contains("'latitude:55.7558;longitude:37.6173;radius:_100m'", script);
+            Assert.Contains("'place_id:3;latitude:55.7558;longitude:-37.6173'", script);
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
     }
 
     [Fact]

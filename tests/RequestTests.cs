@@ -80,6 +80,15 @@ public class RequestTests : IDisposable
     }
 
     [Fact]
+    public void ValueWithAnEqualsSignIsSentAndSignedWhole()
+    {
+        requests.SendSecureRequest("secure.setAppStatus", OnReply, "status=a=b");
+        Dictionary<string, string> fields = Reply();
+        Assert.Equal("a=b", fields["status"]);
+        Assert.Equal(MD5Of("api_id=4321method=secure.setAppStatusstatus=a=bv=3.0api-secret"), fields["sig"]);
+    }
+
+    [Fact]
     public void PhotoArrivesAsAPngFilePart()
     {
         var photo = new Texture2D(8, 8) { name = "blank" };
@@ -107,5 +116,7 @@ public class RequestTests : IDisposable
         Assert.Equal("http://127.0.0.1:80/upload", fields["server"]);
         Assert.Equal("9f", fields["hash"]);
         Assert.Empty(requests.DecodeJSON("{}"));
+        Dictionary<string, string> compact = requests.DecodeJSON("{\"uid\":1,\"server\":\"http://127.0.0.1:80/upload\",\"count\":3}");
+        Assert.Equal(new[] { "1", "http://127.0.0.1:80/upload", "3" }, new[] { compact["uid"], compact["server"], compact["count"] });
     }
 }

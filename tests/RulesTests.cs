@@ -52,6 +52,17 @@ public class RulesTests
     }
 
     [Fact]
+    public void PausingRightAfterABombThenResumingKeepsTheBalloonsComing()
+    {
+        Play.Game("Easy");
+        WaitFor("Bomb");
+        Play.Do("tap Bomb", "wait 1", "key Escape", "tap ResumeButton", "wait 3");
+        int balloons = Play.Count("SharBalloon(Clone)");
+        Play.Do("wait 3");
+        Assert.True(Play.Count("SharBalloon(Clone)") > balloons);
+    }
+
+    [Fact]
     public void TimeBombGivesFiveSecondsAndKinderThreeToSixPoints()
     {
         GameControllerScript controller = Play.Game("Easy");

@@ -136,7 +136,7 @@ public class GeneratorControllerScript : MonoBehaviour {
 				 clon = Instantiate(shar, transform.position, new Quaternion(0,0,0, transform.rotation.w)) as GameObject;
 				 clonPrefab = clon.GetComponent<SharOverlayScript>().Prefab;
 				 BallControllerScript randomColorClass = clonPrefab.GetComponent<BallControllerScript>();
-				 clonPrefab.GetComponent<SpriteRenderer>().sprite = randomColorClass.sprites[UnityEngine.Random.Range(0, randomColorClass.sprites.Length-1)];
+				 clonPrefab.GetComponent<SpriteRenderer>().sprite = randomColorClass.sprites[UnityEngine.Random.Range(0, randomColorClass.sprites.Length)];
 			break;
 			
 			case "Bomb": 
@@ -195,8 +195,8 @@ public class GeneratorControllerScript : MonoBehaviour {
 	}
 	
 	public void pauseGame(){                                                                                                                      
-		// Also stops any pending bomb-click resume. isGameStarted stays set, so a resumed loop
-		// reschedules itself.
+		// Also stops any pending bomb-click resume; resumeGame sets isGameStarted again, so a
+		// resumed loop reschedules itself.
 		StopAllCoroutines();
 		Debug.Log("GameType");
 		switch(GameType){
@@ -217,6 +217,7 @@ public class GeneratorControllerScript : MonoBehaviour {
 	}
 	
 	public void resumeGame(){
+		isGameStarted = true;
 		// Free mode restarts only the balloon loop.
 		switch(GameType){
 			case "Easy": ResumeEasyGame(); break;

@@ -55,7 +55,7 @@ public class VKRequests : MonoBehaviour {
         foreach (string item in l_pars)
         {
             str_pars += item;
-            string[] tmp = item.Split('=');
+            string[] tmp = item.Split(new char[] { '=' }, 2);
             form.AddField(tmp[0], tmp[1]);
         }
         string hash = GetMD5(Viewer_id + str_pars + Secret);
@@ -86,7 +86,7 @@ public class VKRequests : MonoBehaviour {
         foreach (string item in l_pars)
         {
             str_pars += item;
-            string[] tmp = item.Split('=');
+            string[] tmp = item.Split(new char[] { '=' }, 2);
             form.AddField(tmp[0], tmp[1]);
         }
         string hash = GetMD5(str_pars + API_Secret);
@@ -149,17 +149,19 @@ public class VKRequests : MonoBehaviour {
         {
             string value = string.Empty;
             string key = str.Substring(1, ind1 - 2);
-            str = str.Remove(0, ind1 + 3);
-            ind2 = str.IndexOf(", ");
+            str = str.Remove(0, ind1 + 1).TrimStart();
+            string quote = str.StartsWith("\"") ? "\"" : string.Empty;
+            str = str.Remove(0, quote.Length);
+            ind2 = str.IndexOf(quote + ",");
             if (ind2 == -1)
             {
-                value = str.Substring(0, (str.IndexOf('}') - 1));
+                value = str.Substring(0, str.IndexOf(quote + "}"));
                 str = string.Empty;
             }
             else
             {
-                value = str.Substring(0, ind2 - 1);
-                str = str.Remove(0, ind2 + 2);
+                value = str.Substring(0, ind2);
+                str = str.Remove(0, ind2 + quote.Length + 1).TrimStart();
             }
             ind1 = str.IndexOf(':');
             dic.Add(key, value);
@@ -169,7 +171,7 @@ public class VKRequests : MonoBehaviour {
     private string GetMD5(string input)
     {
         MD5 md5Hash = MD5.Create();
-        byte[] data = md5Hash.ComputeHash(Encoding.Default.GetBytes(input));
+        byte[] data = md5Hash.ComputeHash(Encoding.UTF8.GetBytes(input));
         StringBuilder sBuilder = new StringBuilder();
         for (int i = 0; i < data.Length; i++)
         {

@@ -40,7 +40,8 @@ namespace VK.Core
         /// <param name="eventName"></param>
         public static void AddCallback(string eventName, string callback)
         {
-            Application.ExternalEval(@"VK.addCallback(EventName, function()
+            Application.ExternalEval(@"if (typeof VKHandlers == 'undefined') VKHandlers = {};
+                                         VK.addCallback(EventName, VKHandlers[EventName + CallbackName] = function()
                                          {
                                             var prs = '';
                                             for (var i = 0; i < arguments.length - 1; i++)
@@ -58,7 +59,7 @@ namespace VK.Core
         /// <param name="eventName"></param>
         public static void RemoveCallback(string eventName,string callback)
         {
-             Application.ExternalEval(@"VK.removeCallback(EventName, function()
+             Application.ExternalEval(@"VK.removeCallback(EventName, typeof VKHandlers != 'undefined' && VKHandlers[EventName + CallbackName] || function()
                                            {
                                                 unity.SendMessage(GameObjName, CallbackName, '');
                                                  });
@@ -80,7 +81,7 @@ namespace VK.Core
                                                         for (var i = 0; i < KVPairs.length; i++)
                                                         {
                                                             var KVArr = new Array();
-                                                            KVArr = KVPairs[i].split(':');
+                                                            KVArr = KVPairs[i].replace(/%3B/g, ';').replace(/%25/g, '%').split(':');
                                                             Pars[KVArr[0]] = KVArr[1];
                                                             for(var q = 2; q < KVArr.length;q++)
                                                                 Pars[KVArr[0]] += ':'+KVArr[q];
@@ -94,7 +95,7 @@ namespace VK.Core
                                                         unity.SendMessage(GameObjName, Callback, resp);
                                                     });
                                                   }
-                                                    ".Replace("GameObjName","'"+GameObjName+"'")+@"VKAPI(MethodName, Params, Callback);".Replace("MethodName","'"+Escape(methodName)+"'").Replace("Params","'"+Escape(Params)+"'").Replace("Callback","'"+Escape(callback)+"'")+ObjToXml());
+                                                    ".Replace("GameObjName","'"+GameObjName+"'")+"VKAPI('"+Escape(methodName)+"', '"+Escape(Params)+"', '"+Escape(callback)+"');"+ObjToXml());
         }
         public static void GetParams(string callback)
         {
@@ -161,6 +162,17 @@ namespace VK.Core
             if (value == null)
                 return string.Empty;
             return value.Replace("\\", "\\\\").Replace("'", "\\'").Replace("\r", "\\r").Replace("\n", "\\n");
+        }
+        /// <summary>
+        /// Экранирование значения параметра API: ';' разделяет параметры, '%' начинает экранированный знак
+        /// </summary>
+        /// <param name="value"></param>
+        /// <returns></returns>
+        internal static string EscapeParam(string value)
+        {
+            if (value == null)
+                return string.Empty;
+            return value.Replace("%", "%25").Replace(";", "%3B");
         }
     }
 }

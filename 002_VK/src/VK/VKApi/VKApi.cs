@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using VK.Core;
 
 namespace VK.VKApi
@@ -15,14 +16,14 @@ namespace VK.VKApi
         public static void PagesSave(string pid, int gid, string Text, ResponseCallback callback)
         {
             var fields = callback.Method.ToString().Remove(0, 5);
-            string param = "pid:" + pid + ";gid:" + gid + ";Text:" + Text;
+            string param = "pid:" + pid + ";gid:" + gid + ";Text:" + JSCore.EscapeParam(Text);
             JSCore.Api("pages.save", param, fields.Substring(0, fields.IndexOf('(')));
         }
 
         public static void PagesSaveAccess(int pid, int gid, Privacy2 view, Privacy2 edit, ResponseCallback callback)
         {
             var fields = callback.Method.ToString().Remove(0, 5);
-            string param = "pid:" + pid + ";gid:" + gid + ";view:" + view + ";edit:" + edit;
+            string param = "pid:" + pid + ";gid:" + gid + ";view:" + (int)view + ";edit:" + (int)edit;
             JSCore.Api("pages.saveAccess", param, fields.Substring(0, fields.IndexOf('(')));
         }
 
@@ -76,14 +77,14 @@ namespace VK.VKApi
         public static void CreateAlbum(string title, Privacy privacy, Privacy comment_privacy, string description, ResponseCallback callback)
         {
             var fields = callback.Method.ToString().Remove(0, 5);
-            string param = "title:" + title + (privacy == Privacy.Default ? string.Empty : ";privacy:" + privacy.ToString()) + (comment_privacy == Privacy.Default ? string.Empty : ";comment_privacy:" + comment_privacy.ToString()) + (description == string.Empty ? string.Empty : ";description:" + description);
+            string param = "title:" + JSCore.EscapeParam(title) + (privacy == Privacy.Default ? string.Empty : ";privacy:" + (int)privacy) + (comment_privacy == Privacy.Default ? string.Empty : ";comment_privacy:" + (int)comment_privacy) + (description == string.Empty ? string.Empty : ";description:" + JSCore.EscapeParam(description));
             JSCore.Api("photos.createAlbum", param, fields.Substring(0, fields.IndexOf('(')));
         }
 
         public static void EditAlbum(int aid, string title, Privacy privacy, Privacy comment_privacy, string description, ResponseCallback callback)
         {
             var fields = callback.Method.ToString().Remove(0, 5);
-            string param = "aid:" + aid + ";title:" + title + (privacy == Privacy.Default ? string.Empty : ";privacy:" + privacy.ToString()) + (comment_privacy == Privacy.Default ? string.Empty : ";comment_privacy:" + comment_privacy.ToString()) + (description == string.Empty ? string.Empty : ";description:" + description);
+            string param = "aid:" + aid + ";title:" + JSCore.EscapeParam(title) + (privacy == Privacy.Default ? string.Empty : ";privacy:" + (int)privacy) + (comment_privacy == Privacy.Default ? string.Empty : ";comment_privacy:" + (int)comment_privacy) + (description == string.Empty ? string.Empty : ";description:" + JSCore.EscapeParam(description));
             JSCore.Api("photos.editAlbum", param, fields.Substring(0, fields.IndexOf('(')));
         }
 
@@ -117,7 +118,7 @@ namespace VK.VKApi
         public static void Edit(int uid, int pid, string caption, ResponseCallback callback)
         {
             var fields = callback.Method.ToString().Remove(0, 5);
-            string param = "uid:" + uid + ";pid:" + pid + (caption == string.Empty ? string.Empty : ";caption:" + caption);
+            string param = "uid:" + uid + ";pid:" + pid + (caption == string.Empty ? string.Empty : ";caption:" + JSCore.EscapeParam(caption));
             JSCore.Api("photos.edit", param, fields.Substring(0, fields.IndexOf('(')));
         }
 
@@ -154,10 +155,10 @@ namespace VK.VKApi
 
     internal static class VKPlaces
     {
-        public static void PlacesAdd(string title, int latitude, int longitude, int type, int country, int city, string address, ResponseCallback callback)
+        public static void PlacesAdd(string title, float latitude, float longitude, int type, int country, int city, string address, ResponseCallback callback)
         {
             var fields = callback.Method.ToString().Remove(0, 5);
-            string param = "title:" + title + ";latitude:" + latitude + ";longitude:" + longitude + ";type:" + type + (country.ToString() == string.Empty || country.ToString() == "-1" ? string.Empty : ";country:" + country) + (city.ToString() == string.Empty || city.ToString() == "-1" ? string.Empty : ";city:" + city) + (address.ToString() == string.Empty || address.ToString() == "-1" ? string.Empty : ";address:" + address);
+            string param = "title:" + JSCore.EscapeParam(title) + ";latitude:" + latitude.ToString(CultureInfo.InvariantCulture) + ";longitude:" + longitude.ToString(CultureInfo.InvariantCulture) + ";type:" + type + (country.ToString() == string.Empty || country.ToString() == "-1" ? string.Empty : ";country:" + country) + (city.ToString() == string.Empty || city.ToString() == "-1" ? string.Empty : ";city:" + city) + (address.ToString() == string.Empty || address.ToString() == "-1" ? string.Empty : ";address:" + JSCore.EscapeParam(address));
             JSCore.Api("places.add", param, fields.Substring(0, fields.IndexOf('(')));
         }
 
@@ -168,24 +169,24 @@ namespace VK.VKApi
             JSCore.Api("places.getById", param, fields.Substring(0, fields.IndexOf('(')));
         }
 
-        public static void PlacesSearch(int latitude, int longitude, string q, RadiusType radius, ResponseCallback callback)
+        public static void PlacesSearch(float latitude, float longitude, string q, RadiusType radius, ResponseCallback callback)
         {
             var fields = callback.Method.ToString().Remove(0, 5);
-            string param = "latitude:" + latitude + ";longitude:" + longitude + (q.ToString() == string.Empty || q.ToString() == "-1" ? string.Empty : ";q:" + q) + (radius.ToString() == string.Empty || radius.ToString() == "-1" ? string.Empty : ";radius:" + radius);
+            string param = "latitude:" + latitude.ToString(CultureInfo.InvariantCulture) + ";longitude:" + longitude.ToString(CultureInfo.InvariantCulture) + (q.ToString() == string.Empty || q.ToString() == "-1" ? string.Empty : ";q:" + JSCore.EscapeParam(q)) + (radius.ToString() == string.Empty || radius.ToString() == "-1" ? string.Empty : ";radius:" + radius);
             JSCore.Api("places.search", param, fields.Substring(0, fields.IndexOf('(')));
         }
 
-        public static void PlacesCheckin(int place_id, string text, int latitude, int longitude, ResponseCallback callback)
+        public static void PlacesCheckin(int place_id, string text, float latitude, float longitude, ResponseCallback callback)
         {
             var fields = callback.Method.ToString().Remove(0, 5);
-            string param = "place_id:" + place_id + (text.ToString() == string.Empty || text.ToString() == "-1" ? string.Empty : ";text:" + text) + (latitude.ToString() == string.Empty || latitude.ToString() == "-1" ? string.Empty : ";latitude:" + latitude) + (longitude.ToString() == string.Empty || longitude.ToString() == "-1" ? string.Empty : ";longitude:" + longitude);
+            string param = "place_id:" + place_id + (text.ToString() == string.Empty || text.ToString() == "-1" ? string.Empty : ";text:" + JSCore.EscapeParam(text)) + (latitude.ToString() == string.Empty || latitude.ToString() == "-1" ? string.Empty : ";latitude:" + latitude.ToString(CultureInfo.InvariantCulture)) + (longitude.ToString() == string.Empty || longitude.ToString() == "-1" ? string.Empty : ";longitude:" + longitude.ToString(CultureInfo.InvariantCulture));
             JSCore.Api("places.checkin", param, fields.Substring(0, fields.IndexOf('(')));
         }
 
-        public static void PlacesGetCheckins(int latitude, int longitude, string place, int uid, int offset, int count, string timestamp, string friends_only, string need_places, ResponseCallback callback)
+        public static void PlacesGetCheckins(float latitude, float longitude, string place, int uid, int offset, int count, string timestamp, string friends_only, string need_places, ResponseCallback callback)
         {
             var fields = callback.Method.ToString().Remove(0, 5);
-            string param = (latitude.ToString() == string.Empty || latitude.ToString() == "-1" ? string.Empty : "latitude:" + latitude) + (longitude.ToString() == string.Empty || longitude.ToString() == "-1" ? string.Empty : ";longitude:" + longitude) + (place.ToString() == string.Empty || place.ToString() == "-1" ? string.Empty : ";place:" + place) + (uid.ToString() == string.Empty || uid.ToString() == "-1" ? string.Empty : ";uid:" + uid) + (offset.ToString() == string.Empty || offset.ToString() == "-1" ? string.Empty : ";offset:" + offset) + (count.ToString() == string.Empty || count.ToString() == "-1" ? string.Empty : ";count:" + count) + (timestamp.ToString() == string.Empty || timestamp.ToString() == "-1" ? string.Empty : ";timestamp:" + timestamp) + (friends_only.ToString() == string.Empty || friends_only.ToString() == "-1" ? string.Empty : ";friends_only:" + friends_only) + (need_places.ToString() == string.Empty || need_places.ToString() == "-1" ? string.Empty : ";need_places:" + need_places);
+            string param = (latitude.ToString() == string.Empty || latitude.ToString() == "-1" ? string.Empty : "latitude:" + latitude.ToString(CultureInfo.InvariantCulture)) + (longitude.ToString() == string.Empty || longitude.ToString() == "-1" ? string.Empty : ";longitude:" + longitude.ToString(CultureInfo.InvariantCulture)) + (place.ToString() == string.Empty || place.ToString() == "-1" ? string.Empty : ";place:" + place) + (uid.ToString() == string.Empty || uid.ToString() == "-1" ? string.Empty : ";uid:" + uid) + (offset.ToString() == string.Empty || offset.ToString() == "-1" ? string.Empty : ";offset:" + offset) + (count.ToString() == string.Empty || count.ToString() == "-1" ? string.Empty : ";count:" + count) + (timestamp.ToString() == string.Empty || timestamp.ToString() == "-1" ? string.Empty : ";timestamp:" + timestamp) + (friends_only.ToString() == string.Empty || friends_only.ToString() == "-1" ? string.Empty : ";friends_only:" + friends_only) + (need_places.ToString() == string.Empty || need_places.ToString() == "-1" ? string.Empty : ";need_places:" + need_places);
             JSCore.Api("places.getCheckins", param, fields.Substring(0, fields.IndexOf('(')));
         }
 
@@ -206,7 +207,7 @@ namespace VK.VKApi
         public static void PlacesGetCities(int country, string q, ResponseCallback callback)
         {
             var fields = callback.Method.ToString().Remove(0, 5);
-            string param = "country:" + country + (q.ToString() == string.Empty || q.ToString() == "-1" ? string.Empty : ";q:" + q);
+            string param = "country:" + country + (q.ToString() == string.Empty || q.ToString() == "-1" ? string.Empty : ";q:" + JSCore.EscapeParam(q));
             JSCore.Api("places.getCities", param, fields.Substring(0, fields.IndexOf('(')));
         }
 
@@ -240,14 +241,14 @@ namespace VK.VKApi
         public static void QuestionsEdit(int qid, string text, int type, ResponseCallback callback)
         {
             var fields = callback.Method.ToString().Remove(0, 5);
-            string param = "qid:" + qid + ";text:" + text + ";type:" + type;
+            string param = "qid:" + qid + ";text:" + JSCore.EscapeParam(text) + ";type:" + type;
             JSCore.Api("questions.edit", param, fields.Substring(0, fields.IndexOf('(')));
         }
 
         public static void QuestionsAdd(string text, int type, ResponseCallback callback)
         {
             var fields = callback.Method.ToString().Remove(0, 5);
-            string param = "text:" + text + ";type:" + type;
+            string param = "text:" + JSCore.EscapeParam(text) + ";type:" + type;
             JSCore.Api("questions.add", param, fields.Substring(0, fields.IndexOf('(')));
         }
 
@@ -261,7 +262,7 @@ namespace VK.VKApi
         public static void QuestionsSearch(string text, QSortType2 sort, int type, int need_profiles, NameCase name_case, int count, int offset, ResponseCallback callback)
         {
             var fields = callback.Method.ToString().Remove(0, 5);
-            string param = (text.ToString() == string.Empty || text.ToString() == "-1" ? string.Empty : "text:" + text) + (sort.ToString() == string.Empty || sort.ToString() == "-1" ? string.Empty : ";sort:" + sort) + (type.ToString() == string.Empty || type.ToString() == "-1" ? string.Empty : ";type:" + type) + (need_profiles.ToString() == string.Empty || need_profiles.ToString() == "-1" ? string.Empty : ";need_profiles:" + need_profiles) + (name_case.ToString() == string.Empty || name_case.ToString() == "-1" ? string.Empty : ";name_case:" + name_case) + (count.ToString() == string.Empty || count.ToString() == "-1" ? string.Empty : ";count:" + count) + (offset.ToString() == string.Empty || offset.ToString() == "-1" ? string.Empty : ";offset:" + offset);
+            string param = (text.ToString() == string.Empty || text.ToString() == "-1" ? string.Empty : "text:" + JSCore.EscapeParam(text)) + (sort.ToString() == string.Empty || sort.ToString() == "-1" ? string.Empty : ";sort:" + sort) + (type.ToString() == string.Empty || type.ToString() == "-1" ? string.Empty : ";type:" + type) + (need_profiles.ToString() == string.Empty || need_profiles.ToString() == "-1" ? string.Empty : ";need_profiles:" + need_profiles) + (name_case.ToString() == string.Empty || name_case.ToString() == "-1" ? string.Empty : ";name_case:" + name_case) + (count.ToString() == string.Empty || count.ToString() == "-1" ? string.Empty : ";count:" + count) + (offset.ToString() == string.Empty || offset.ToString() == "-1" ? string.Empty : ";offset:" + offset);
             JSCore.Api("questions.search", param, fields.Substring(0, fields.IndexOf('(')));
         }
 
@@ -289,7 +290,7 @@ namespace VK.VKApi
         public static void QuestionsAddAnswer(int uid, int qid, string text, ResponseCallback callback)
         {
             var fields = callback.Method.ToString().Remove(0, 5);
-            string param = "uid:" + uid + ";qid:" + qid + ";text:" + text;
+            string param = "uid:" + uid + ";qid:" + qid + ";text:" + JSCore.EscapeParam(text);
             JSCore.Api("questions.addAnswer", param, fields.Substring(0, fields.IndexOf('(')));
         }
 

@@ -31,7 +31,7 @@ namespace VK.VKApi
 		{
 			var callingCode = callback.Method.ToString().Remove(0, 5);
 			string myparams = "key:" + key +
-			                  ";value:" + value +
+			                  ";value:" + JSCore.EscapeParam(value) +
 			                  (user_id.ToString() == string.Empty || user_id.ToString() == "-1" ? string.Empty : ";user_id:" + user_id) +
 			                  (session.ToString() == string.Empty || session.ToString() == "-1" ? string.Empty : ";session:" + session);
 			JSCore.Api("putVariable", myparams, callingCode.Substring(0, callingCode.IndexOf('(')));
@@ -63,7 +63,7 @@ namespace VK.VKApi
 		public static void SendMessage(string message, int session, ResponseCallback callback)
 		{
 			var callingCode = callback.Method.ToString().Remove(0, 5);
-			string myparams = "message:" + message +
+			string myparams = "message:" + JSCore.EscapeParam(message) +
 			                  (session.ToString() == string.Empty || session.ToString() == "-1" ? string.Empty : ";session:" + session);
 			JSCore.Api("sendMessage", myparams, callingCode.Substring(0, callingCode.IndexOf('(')));
 		}
@@ -88,7 +88,7 @@ namespace VK.VKApi
 		public static void SetNameInMenu(string name, ResponseCallback callback)
 		{
 			var callingCode = callback.Method.ToString().Remove(0, 5);
-			string myparams = "name:" + name;
+			string myparams = "name:" + JSCore.EscapeParam(name);
 			JSCore.Api("setNameInMenu", myparams, callingCode.Substring(0, callingCode.IndexOf('(')));
 		}
 	}

@@ -45,15 +45,15 @@ namespace VK.VKApi
 			string myparams = "server:" + server +
 			                  ";audio:" + audio +
 			                  ";hash:" + hash +
-			                  (artist.ToString() == string.Empty || artist.ToString() == "-1" ? string.Empty : ";artist:" + artist) +
-			                  (title.ToString() == string.Empty || title.ToString() == "-1" ? string.Empty : ";title:" + title);
+			                  (artist.ToString() == string.Empty || artist.ToString() == "-1" ? string.Empty : ";artist:" + JSCore.EscapeParam(artist)) +
+			                  (title.ToString() == string.Empty || title.ToString() == "-1" ? string.Empty : ";title:" + JSCore.EscapeParam(title));
 			JSCore.Api("audio.save", myparams, callingCode.Substring(0, callingCode.IndexOf('(')));
 		}
 
 		public static void AudioSearch(string q, SortType sort, string lyrics, int count, int offset, ResponseCallback callback)
 		{
 			var callingCode = callback.Method.ToString().Remove(0, 5);
-			string myparams = "q:" + q +
+			string myparams = "q:" + JSCore.EscapeParam(q) +
 			                  (sort.ToString() == string.Empty || sort.ToString() == "-1" ? string.Empty : ";sort:" + sort) +
 			                  (lyrics.ToString() == string.Empty || lyrics.ToString() == "-1" ? string.Empty : ";lyrics:" + lyrics) +
 			                  (count.ToString() == string.Empty || count.ToString() == "-1" ? string.Empty : ";count:" + count) +
@@ -88,9 +88,9 @@ namespace VK.VKApi
 			var callingCode = callback.Method.ToString().Remove(0, 5);
 			string myparams = "aid:" + aid +
 			                  ";oid:" + oid +
-			                  ";artist:" + artist +
-			                  ";title:" + title +
-			                  ";text:" + text +
+			                  ";artist:" + JSCore.EscapeParam(artist) +
+			                  ";title:" + JSCore.EscapeParam(title) +
+			                  ";text:" + JSCore.EscapeParam(text) +
 			                  ";no_search:" + no_search;
 			JSCore.Api("audio.edit", myparams, callingCode.Substring(0, callingCode.IndexOf('(')));
 		}

@@ -14,7 +14,7 @@ namespace VK.VKApi
 			string myparams = "api_id:" + api_id +
 			                  ";sig:" + sig +
 			                  ";v:" + v +
-			                  ";code:" + code +
+			                  ";code:" + JSCore.EscapeParam(code) +
 			                  (format.ToString() == string.Empty || format.ToString() == "-1" ? string.Empty : ";format:" + format) +
 			                  (test_mode.ToString() == string.Empty || test_mode.ToString() == "-1" ? string.Empty : ";test_mode:" + test_mode);
 			JSCore.Api("execute", myparams, callingCode.Substring(0, callingCode.IndexOf('(')));

@@ -39,10 +39,10 @@ namespace VK.VKApi
 		public static void NotesAdd(string title, string text, Privacy privacy, Privacy comment_privacy, ResponseCallback callback)
 		{
 			var callingCode = callback.Method.ToString().Remove(0, 5);
-			string myparams = "title:" + title +
-			                  ";text:" + text +
-			                  (privacy.ToString() == string.Empty || privacy.ToString() == "-1" ? string.Empty : ";privacy:" + privacy) +
-			                  (comment_privacy.ToString() == string.Empty || comment_privacy.ToString() == "-1" ? string.Empty : ";comment_privacy:" + comment_privacy);
+			string myparams = "title:" + JSCore.EscapeParam(title) +
+			                  ";text:" + JSCore.EscapeParam(text) +
+			                  (privacy == Privacy.Default ? string.Empty : ";privacy:" + (int)privacy) +
+			                  (comment_privacy == Privacy.Default ? string.Empty : ";comment_privacy:" + (int)comment_privacy);
 			JSCore.Api("notes.add", myparams, callingCode.Substring(0, callingCode.IndexOf('(')));
 		}
 
@@ -50,10 +50,10 @@ namespace VK.VKApi
 		{
 			var callingCode = callback.Method.ToString().Remove(0, 5);
 			string myparams = "nid:" + nid +
-			                  ";title:" + title +
-			                  ";text:" + text +
-			                  (privacy.ToString() == string.Empty || privacy.ToString() == "-1" ? string.Empty : ";privacy:" + privacy) +
-			                  (comment_privacy.ToString() == string.Empty || comment_privacy.ToString() == "-1" ? string.Empty : ";comment_privacy:" + comment_privacy);
+			                  ";title:" + JSCore.EscapeParam(title) +
+			                  ";text:" + JSCore.EscapeParam(text) +
+			                  (privacy == Privacy.Default ? string.Empty : ";privacy:" + (int)privacy) +
+			                  (comment_privacy == Privacy.Default ? string.Empty : ";comment_privacy:" + (int)comment_privacy);
 			JSCore.Api("notes.edit", myparams, callingCode.Substring(0, callingCode.IndexOf('(')));
 		}
 
@@ -81,7 +81,7 @@ namespace VK.VKApi
 			string myparams = "nid:" + nid +
 			                  (owner_id.ToString() == string.Empty || owner_id.ToString() == "-1" ? string.Empty : ";owner_id:" + owner_id) +
 			                  (reply_to.ToString() == string.Empty || reply_to.ToString() == "-1" ? string.Empty : ";reply_to:" + reply_to) +
-			                  ";message:" + message;
+			                  ";message:" + JSCore.EscapeParam(message);
 			JSCore.Api("notes.createComment", myparams, callingCode.Substring(0, callingCode.IndexOf('(')));
 		}
 
@@ -90,7 +90,7 @@ namespace VK.VKApi
 			var callingCode = callback.Method.ToString().Remove(0, 5);
 			string myparams = "cid:" + cid +
 			                  (owner_id.ToString() == string.Empty || owner_id.ToString() == "-1" ? string.Empty : ";owner_id:" + owner_id) +
-			                  ";message:" + message;
+			                  ";message:" + JSCore.EscapeParam(message);
 			JSCore.Api("notes.editComment", myparams, callingCode.Substring(0, callingCode.IndexOf('(')));
 		}
 

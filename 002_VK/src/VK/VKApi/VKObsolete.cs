@@ -40,7 +40,7 @@ namespace VK.VKApi
 		public static void activityset(string text, ResponseCallback callback)
 		{
 			var callingCode = callback.Method.ToString().Remove(0, 5);
-			string myparams = "text:" + text;
+			string myparams = "text:" + JSCore.EscapeParam(text);
 			JSCore.Api("activity.set", myparams, callingCode.Substring(0, callingCode.IndexOf('(')));
 		}
 

@@ -11,7 +11,7 @@ namespace VK.VKApi
 		public static void OffersEdit(string message, ResponseCallback callback)
 		{
 			var callingCode = callback.Method.ToString().Remove(0, 5);
-			string myparams = "message:" + message;
+			string myparams = "message:" + JSCore.EscapeParam(message);
 			JSCore.Api("offers.edit", myparams, callingCode.Substring(0, callingCode.IndexOf('(')));
 		}
 
@@ -42,7 +42,7 @@ namespace VK.VKApi
 		{
 			var callingCode = callback.Method.ToString().Remove(0, 5);
 			string myparams = (count.ToString() == string.Empty || count.ToString() == "-1" ? string.Empty : "count:" + count) +
-			                  (text.ToString() == string.Empty || text.ToString() == "-1" ? string.Empty : ";text:" + text) +
+			                  (text.ToString() == string.Empty || text.ToString() == "-1" ? string.Empty : ";text:" + JSCore.EscapeParam(text)) +
 			                  (age_from.ToString() == string.Empty || age_from.ToString() == "-1" ? string.Empty : ";age_from:" + age_from) +
 			                  (age_to.ToString() == string.Empty || age_to.ToString() == "-1" ? string.Empty : ";age_to:" + age_to) +
 			                  (city.ToString() == string.Empty || city.ToString() == "-1" ? string.Empty : ";city:" + city) +
@@ -59,11 +59,11 @@ namespace VK.VKApi
 			                  (district.ToString() == string.Empty || district.ToString() == "-1" ? string.Empty : ";district:" + district) +
 			                  (station.ToString() == string.Empty || station.ToString() == "-1" ? string.Empty : ";station:" + station) +
 			                  (group.ToString() == string.Empty || group.ToString() == "-1" ? string.Empty : ";group:" + group) +
-			                  (company.ToString() == string.Empty || company.ToString() == "-1" ? string.Empty : ";company:" + company) +
-			                  (position.ToString() == string.Empty || position.ToString() == "-1" ? string.Empty : ";position:" + position) +
-			                  (religion.ToString() == string.Empty || religion.ToString() == "-1" ? string.Empty : ";religion:" + religion) +
-			                  (interests.ToString() == string.Empty || interests.ToString() == "-1" ? string.Empty : ";interests:" + interests) +
-			                  (name.ToString() == string.Empty || name.ToString() == "-1" ? string.Empty : ";name:" + name);
+			                  (company.ToString() == string.Empty || company.ToString() == "-1" ? string.Empty : ";company:" + JSCore.EscapeParam(company)) +
+			                  (position.ToString() == string.Empty || position.ToString() == "-1" ? string.Empty : ";position:" + JSCore.EscapeParam(position)) +
+			                  (religion.ToString() == string.Empty || religion.ToString() == "-1" ? string.Empty : ";religion:" + JSCore.EscapeParam(religion)) +
+			                  (interests.ToString() == string.Empty || interests.ToString() == "-1" ? string.Empty : ";interests:" + JSCore.EscapeParam(interests)) +
+			                  (name.ToString() == string.Empty || name.ToString() == "-1" ? string.Empty : ";name:" + JSCore.EscapeParam(name));
 			JSCore.Api("offers.search", myparams, callingCode.Substring(0, callingCode.IndexOf('(')));
 		}
 

@@ -16,14 +16,14 @@ namespace VK.VKApi
 			// the first five characters and cutting at '(' leaves "OnBalance", which is all the
 			// bridge receives. This relies on the text starting with "Void ".
 			string lo = callback.Method.ToString().Remove(0, 5);
-	           string p = "timestamp:" + timestamp + ";random:" + random + ";uids:" + uids + ";message:" + message;
+	           string p = "timestamp:" + timestamp + ";random:" + random + ";uids:" + uids + ";message:" + JSCore.EscapeParam(message);
 	           JSCore.Api("secure.sendNotification", p, lo.Substring(0, lo.IndexOf('(')));
 		}
                 
 		public static void SecureSaveAppStatus(string timestamp, int random, int uid, string status, ResponseCallback callback)
 		{
 			string lo = callback.Method.ToString().Remove(0, 5);
-	           string p = "timestamp:" + timestamp + ";random:" + random + ";uid:" + uid + ";status:" + status;
+	           string p = "timestamp:" + timestamp + ";random:" + random + ";uid:" + uid + ";status:" + JSCore.EscapeParam(status);
 	           JSCore.Api("secure.saveAppStatus", p, lo.Substring(0, lo.IndexOf('(')));
 		}
                 
@@ -72,7 +72,7 @@ namespace VK.VKApi
 		{
 			string lo = callback.Method.ToString().Remove(0, 5);
 	           // message is optional and "" or "-1" omits it. uid and rate are always sent.
-	           string p = "timestamp:" + timestamp + ";random:" + random + ";uid:" + uid + ";rate:" + rate + ((message.ToString() == string.Empty || message.ToString() == "-1") ? string.Empty : ";message:" + message);
+	           string p = "timestamp:" + timestamp + ";random:" + random + ";uid:" + uid + ";rate:" + rate + ((message.ToString() == string.Empty || message.ToString() == "-1") ? string.Empty : ";message:" + JSCore.EscapeParam(message));
 	           JSCore.Api("secure.addRating", p, lo.Substring(0, lo.IndexOf('(')));
 		}
                 
@@ -95,7 +95,7 @@ namespace VK.VKApi
 		public static void SecureSendSMSNotification(string timestamp, int random, int uid, string message, ResponseCallback callback)
 		{
 			string lo = callback.Method.ToString().Remove(0, 5);
-	           string p = "timestamp:" + timestamp + ";random:" + random + ";uid:" + uid + ";message:" + message;
+	           string p = "timestamp:" + timestamp + ";random:" + random + ";uid:" + uid + ";message:" + JSCore.EscapeParam(message);
 	           JSCore.Api("secure.sendSMSNotification", p, lo.Substring(0, lo.IndexOf('(')));
 		}
                 
@@ -112,7 +112,7 @@ namespace VK.VKApi
 	           // Unlike the other secure calls, this one passes api_id, sig and v itself, ahead of
 	           // timestamp. key and value are always sent, and locale, description, format and
 	           // test_mode only when not "" or "-1".
-	           string p = "api_id:" + api_id + ";sig:" + sig + ";v:" + v + ";timestamp:" + timestamp + ";random:" + random + ";key:" + key + ";value:" + value + ((locale.ToString() == string.Empty || locale.ToString() == "-1") ? string.Empty : ";locale:" + locale) + ((description.ToString() == string.Empty || description.ToString() == "-1") ? string.Empty : ";description:" + description) + ((format.ToString() == string.Empty || format.ToString() == "-1") ? string.Empty : ";format:" + format) + ((test_mode.ToString() == string.Empty || test_mode.ToString() == "-1") ? string.Empty : ";test_mode:" + test_mode);
+	           string p = "api_id:" + api_id + ";sig:" + sig + ";v:" + v + ";timestamp:" + timestamp + ";random:" + random + ";key:" + key + ";value:" + JSCore.EscapeParam(value) + ((locale.ToString() == string.Empty || locale.ToString() == "-1") ? string.Empty : ";locale:" + locale) + ((description.ToString() == string.Empty || description.ToString() == "-1") ? string.Empty : ";description:" + JSCore.EscapeParam(description)) + ((format.ToString() == string.Empty || format.ToString() == "-1") ? string.Empty : ";format:" + format) + ((test_mode.ToString() == string.Empty || test_mode.ToString() == "-1") ? string.Empty : ";test_mode:" + test_mode);
 	           JSCore.Api("secure.setLanguageValue", p, lo.Substring(0, lo.IndexOf('(')));
 		}
                 

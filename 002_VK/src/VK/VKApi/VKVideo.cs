@@ -37,8 +37,8 @@ namespace VK.VKApi
             string values =
                 "vid:" + vid +
                 ";oid:" + oid +
-                ";name:" + name +
-                ";desc:" + desc +
+                ";name:" + JSCore.EscapeParam(name) +
+                ";desc:" + JSCore.EscapeParam(desc) +
                 (format.ToString() == string.Empty || format.ToString() == "-1" ? string.Empty : ";format:" + format) +
                 (test_mode.ToString() == string.Empty || test_mode.ToString() == "-1" ? string.Empty : ";test_mode:" + test_mode);
              JSCore.Api("video.edit", values, functionname.Substring(0, functionname.IndexOf('(')));
@@ -70,7 +70,7 @@ namespace VK.VKApi
             // q is always sent. An enum prints its member name, so sort is skipped only when its
             // value has no named member and prints as "-1".
             string values =
-                "q:" + q +
+                "q:" + JSCore.EscapeParam(q) +
                 (sort.ToString() == string.Empty || sort.ToString() == "-1" ? string.Empty : ";sort:" + sort) +
                 (hd.ToString() == string.Empty || hd.ToString() == "-1" ? string.Empty : ";hd:" + hd) +
                 (count.ToString() == string.Empty || count.ToString() == "-1" ? string.Empty : ";count:" + count) +
@@ -105,7 +105,7 @@ namespace VK.VKApi
             string values =
                 "vid:" + vid +
                 (owner_id.ToString() == string.Empty || owner_id.ToString() == "-1" ? string.Empty : ";owner_id:" +owner_id) +
-                ";message:" + message;
+                ";message:" + JSCore.EscapeParam(message);
              JSCore.Api("video.createComment", values, functionname.Substring(0, functionname.IndexOf('(')));
         }
         public static void VideoEditComment(int owner_id,string cid,string message,ResponseCallback callback)
@@ -115,7 +115,7 @@ namespace VK.VKApi
             string values =
                 (owner_id.ToString() == string.Empty || owner_id.ToString() == "-1" ? string.Empty : "owner_id:" + owner_id) +
                 ";cid:" + cid +
-                ";message:" + message;
+                ";message:" + JSCore.EscapeParam(message);
             JSCore.Api("video.editComment", values, functionname.Substring(0, functionname.IndexOf('(')));
         }
         public static void VideoDeleteComment(int owner_id,int cid, ResponseCallback callback)
@@ -159,8 +159,8 @@ namespace VK.VKApi
             // Every field here is optional: an empty name or description is dropped just like a -1
             // gid.
             string values =
-                (name.ToString() == string.Empty || name.ToString() == "-1" ? string.Empty : "name:" + name) +
-                (description.ToString() == string.Empty || description.ToString() == "-1" ? string.Empty : ";description:" + description) +
+                (name.ToString() == string.Empty || name.ToString() == "-1" ? string.Empty : "name:" + JSCore.EscapeParam(name)) +
+                (description.ToString() == string.Empty || description.ToString() == "-1" ? string.Empty : ";description:" + JSCore.EscapeParam(description)) +
                 (gid.ToString() == string.Empty || gid.ToString() == "-1" ? string.Empty : ";gid:" + gid);
                 
             JSCore.Api("video.save", values, functionname.Substring(0, functionname.IndexOf('(')));

@@ -29,7 +29,7 @@ namespace VK.VKApi
 	        // wall_id and photo are always sent. Every other pair is dropped only when its string
 	        // is exactly "". Example: wall_id 5, photo "p", and the rest empty gives
 	        // "wall_id:5;photo:p".
-	        string p = "wall_id:" + wall_id + (post_id == string.Empty ? string.Empty : ";post_id:" + post_id) + (server == string.Empty ? string.Empty : ";server:" + server) + ";photo:" + photo + (hash == string.Empty ? string.Empty : ";hash:" + hash) + (photo_id == string.Empty ? string.Empty : ";photo_id:" + photo_id) + (message == string.Empty ? string.Empty : ";message:" + message);
+	        string p = "wall_id:" + wall_id + (post_id == string.Empty ? string.Empty : ";post_id:" + post_id) + (server == string.Empty ? string.Empty : ";server:" + server) + ";photo:" + photo + (hash == string.Empty ? string.Empty : ";hash:" + hash) + (photo_id == string.Empty ? string.Empty : ";photo_id:" + photo_id) + (message == string.Empty ? string.Empty : ";message:" + JSCore.EscapeParam(message));
             JSCore.Api("wall.savePost", p, lo.Substring(0, lo.IndexOf('(')));
         }
 	}
