@@ -12,14 +12,14 @@ public class BridgeTests
     {
     }
 
-    /// <summary>Runs the scripts that the action hands the page, on a page whose VK object keeps the API calls and handlers.</summary>
-    static Jint.Engine OnPage(Action action)
+    /// <summary>Runs the printed scripts on a page whose VK object keeps the API calls and handlers.</summary>
+    static Jint.Engine OnPage(string printed)
     {
         var page = new Jint.Engine();
         page.Execute("var calls = [], handlers = []; var VK = { api: function(method, pars) { calls.push(pars); }, " +
             "addCallback: function(name, handler) { handlers.push(handler); }, " +
             "removeCallback: function(name, handler) { if (handlers.indexOf(handler) >= 0) handlers.splice(handlers.indexOf(handler), 1); } };");
-        foreach (string script in Output.Of(action).Split("ExternalEval: ", StringSplitOptions.RemoveEmptyEntries))
+        foreach (string script in printed.Split("ExternalEval: ", StringSplitOptions.RemoveEmptyEntries))
             page.Execute(script);
         return page;
     }
@@ -48,12 +48,7 @@ public class BridgeTests
         Assert.Contains("unity.SendMessage('Communicator', 'OnReply', prs)", added);
         Assert.Contains("VK.removeCallback('onSettingsChanged'", removed);
         Assert.Contains("'OnReply'", removed);
-        Jint.Engine page = OnPage(() =>
-        {
-            JSEvents.OnSettingsChanged(OnReply);
-            JSEvents.OnSettingsChanged(OnReply, true);
-        });
-        Assert.Equal("0", page.Evaluate("handlers.length").ToString());
+        Assert.Equal("0", OnPage(added + removed).Evaluate("handlers.length").ToString());
     }
 
     [Fact]
@@ -70,12 +65,12 @@ public class BridgeTests
     [Fact]
     public void ApiValuesReachThePageAsGiven()
     {
-        Jint.Engine page = OnPage(() =>
+        Jint.Engine page = OnPage(Output.Of(() =>
         {
             VKNotes.NotesAdd("Callback; later", "Plan: eat; sleep 100%", Privacy.OnlyMe, Privacy.Default, OnReply);
             VKNotes.NotesCreateComment(7, -1, -1, "Yes; see: %3B", OnReply);
             VKExecute.Execute("1", "sig", "3.0", "var a = API.getProfiles({uids: 1}); return a;", "-1", -1, OnReply);
-        });
+        }));
         Assert.Equal("Callback; later", page.Evaluate("calls[0].title").ToString());
         Assert.Equal("Plan: eat; sleep 100%", page.Evaluate("calls[0].text").ToString());
         Assert.Equal("3", page.Evaluate("calls[0].privacy").ToString());
