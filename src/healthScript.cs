@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -52,10 +51,10 @@ public class healthScript : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		float num = currentHealth / 100f * clockFGMaxWidth;
-		Debug.Log(RuntimeServices.op_Addition("current health ", currentHealth));
+		float fg_Width = currentHealth / 100f * clockFGMaxWidth;
+		Debug.Log("current health " + currentHealth);
 		GUI.BeginGroup(new Rect(x, y, width, height));
-		GUI.BeginGroup(new Rect(firstXBeginGroup, secondYBeginGroup, num, clockHeight));
+		GUI.BeginGroup(new Rect(firstXBeginGroup, secondYBeginGroup, fg_Width, clockHeight));
 		GUI.DrawTexture(new Rect(0f, 0f, clockfgwidthdrawTexture, clockfgheightdrawTexture), clockFG);
 		GUI.EndGroup();
 		GUI.EndGroup();
