@@ -20,16 +20,16 @@ namespace VK.VKApi
         {
             // Same name extraction as elsewhere: "Void OnReply(System.String)" becomes "OnReply",
             // and only that name goes to the bridge.
-            string lo = callback.Method.ToString().Remove(0, 5);
+            string methodName = callback.Method.ToString().Remove(0, 5);
             // -1 stands for "no user given". The call then goes out with no parameters at all
             // rather than as "uid:-1".
             if (uid == -1)
             {
-                JSCore.Api("isAppUser", string.Empty, lo.Substring(0, lo.IndexOf('(')));
+                JSCore.Api("isAppUser", string.Empty, methodName.Substring(0, methodName.IndexOf('(')));
             }
             else
             {
-                JSCore.Api("isAppUser", "uid:" + uid, lo.Substring(0, lo.IndexOf('(')));
+                JSCore.Api("isAppUser", "uid:" + uid, methodName.Substring(0, methodName.IndexOf('(')));
             }
         }
         
@@ -48,12 +48,12 @@ namespace VK.VKApi
         /// </param>
         public static void GetProfiles(string users, UsrFields fields, NameCase nameCase, ResponseCallback callback, params bool[] useDomains) 
         {
-			string lo = callback.Method.ToString().Remove(0, 5);
+			string methodName = callback.Method.ToString().Remove(0, 5);
 			// The optional flag picks the key. No flag, or false, sends the list as "uids:", and
 			// true sends it as "domains:". Fields and name case equal to 0 are omitted. Combined
 			// field names print as "A, B", so spaces are removed to send "A,B".
 			string p = ((useDomains.Length == 0 || (useDomains.Length != 0 && !useDomains[0])) ? "uids:" : "domains:") + users + ((int)fields == 0 ? string.Empty : ";fields:" + fields.ToString().Replace(" ", string.Empty)) + ((int)nameCase == 0 ? string.Empty : ";name_case:" + nameCase);
-            JSCore.Api("getProfiles", p, lo.Substring(0, lo.IndexOf('(')));
+            JSCore.Api("getProfiles", p, methodName.Substring(0, methodName.IndexOf('(')));
         }
 		
 		/// <summary>
@@ -64,8 +64,8 @@ namespace VK.VKApi
         /// </param>
         public static void GetUserBalance(ResponseCallback callback) 
         {
-            string lo = callback.Method.ToString().Remove(0, 5);
-            JSCore.Api("getUserBalance", string.Empty, lo.Substring(0, lo.IndexOf('(')));
+            string methodName = callback.Method.ToString().Remove(0, 5);
+            JSCore.Api("getUserBalance", string.Empty, methodName.Substring(0, methodName.IndexOf('(')));
         }
 		
 		/// <summary>
@@ -76,8 +76,8 @@ namespace VK.VKApi
         /// </param>
         public static void GetUserSettings(ResponseCallback callback) 
         {
-            string lo = callback.Method.ToString().Remove(0, 5);
-            JSCore.Api("getUserSettings", string.Empty, lo.Substring(0, lo.IndexOf('(')));
+            string methodName = callback.Method.ToString().Remove(0, 5);
+            JSCore.Api("getUserSettings", string.Empty, methodName.Substring(0, methodName.IndexOf('(')));
         }
 		
 		/// <summary>
@@ -88,8 +88,8 @@ namespace VK.VKApi
         /// </param>
         public static void GetGroups(ResponseCallback callback) 
         {
-            string lo = callback.Method.ToString().Remove(0, 5);
-            JSCore.Api("getGroups", string.Empty, lo.Substring(0, lo.IndexOf('(')));
+            string methodName = callback.Method.ToString().Remove(0, 5);
+            JSCore.Api("getGroups", string.Empty, methodName.Substring(0, methodName.IndexOf('(')));
         }
 		
 		/// <summary>
@@ -100,8 +100,8 @@ namespace VK.VKApi
         /// </param>
         public static void GetGroupsFull(ResponseCallback callback) 
         {
-            string lo = callback.Method.ToString().Remove(0, 5);
-            JSCore.Api("getGroupsFull", string.Empty, lo.Substring(0, lo.IndexOf('(')));
+            string methodName = callback.Method.ToString().Remove(0, 5);
+            JSCore.Api("getGroupsFull", string.Empty, methodName.Substring(0, methodName.IndexOf('(')));
         }
 		#endregion
     }
