@@ -101,7 +101,7 @@ public class GeneratorControllerScript : MonoBehaviour {
 	/// since the last counter reset, the loop keeps ticking but spawns nothing.
 	/// </summary>
 	IEnumerator BombGenerator(){
-		float waitTime = Random.Range(timeInterval, timeInterval*10);	
+		float waitTime = Random.Range(timeInterval, timeInterval*bombGenInterval);	
 		yield return new WaitForSeconds(waitTime);
 		if(bombGenerate < OtherBallPerMinute){
 			Generate("Bomb");
@@ -110,7 +110,7 @@ public class GeneratorControllerScript : MonoBehaviour {
 	}
 	
 	IEnumerator KinderGenerator(){
-		float waitTime = Random.Range(timeInterval, timeInterval*10);	
+		float waitTime = Random.Range(timeInterval, timeInterval*kinderGenInterval);	
 		yield return new WaitForSeconds(waitTime);
 		if(kinderGenerate < OtherBallPerMinute){
 			Generate("Kinder");
@@ -120,7 +120,7 @@ public class GeneratorControllerScript : MonoBehaviour {
 	
 	IEnumerator TimeBombGenerator(){
 		// Waits 5 to 10 s, or 3.5 to 7 s in hard mode.
-		float waitTime = Random.Range(timeInterval * 5, timeInterval*10);	
+		float waitTime = Random.Range(timeInterval * 5, timeInterval*timeBombGenInterval);	
 		yield return new WaitForSeconds(waitTime);
 		if(timeBombGenerate < OtherBallPerMinute){
 			Generate("TimeBomb");
