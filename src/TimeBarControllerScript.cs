@@ -79,7 +79,7 @@ public class TimeBarControllerScript : MonoBehaviour {
 
 		// currentHealth is read as a percentage: 50 with clockFGMaxWidth 200 gives a 100-pixel
 		// bar.
-		float fg_Width = ((float)currentHealth / 100) * clockFGMaxWidth;
+		float fg_Width = (currentHealth / 100) * clockFGMaxWidth;
 
 		x = Screen.width * wCoef;
 		y = Screen.height * hCoef;

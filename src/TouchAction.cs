@@ -27,7 +27,7 @@ public class TouchAction : MonoBehaviour {
 		if(aHit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero))
 		{
 			Debug.Log(aHit.transform.tag );
-		  switch(aHit.transform.tag.ToString()){
+		  switch(aHit.transform.tag){
 			  case "playGUI":
 				break;
 			  case "AudioButton":

@@ -56,7 +56,7 @@ namespace VK.JSApi
                                         }
                                     VK.showMerchantPaymentBox(Pars);
                                   }" + @"VKSMPB(Params);
-                                    ".Replace("Params", "'" + Core.JSCore.Escape(Params) + "'")+Core.JSCore.ObjToXml());
+                                    ".Replace("Params", "'" + JSCore.Escape(Params) + "'")+JSCore.ObjToXml());
         }
         /// <summary>
         /// Окно подтверждения сохранения фотографии профиля.
