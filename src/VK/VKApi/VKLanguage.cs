@@ -10,7 +10,7 @@ namespace VK.VKApi
 	{
 		public static void LanguageGetValues(string api_id, string sig, string v, string language, string keys, int all, string format, int test_mode, ResponseCallback callback)
 		{
-			var callingCode = callback.Method.ToString().Remove(0, 5);
+			var methodName = callback.Method.ToString().Remove(0, 5);
 			string myparams = "api_id:" + api_id +
 			                  ";sig:" + sig +
 			                  ";v:" + v +
@@ -19,7 +19,7 @@ namespace VK.VKApi
 			                  (all.ToString() == string.Empty || all.ToString() == "-1" ? string.Empty : ";all:" + all) +
 			                  (format.ToString() == string.Empty || format.ToString() == "-1" ? string.Empty : ";format:" + format) +
 			                  (test_mode.ToString() == string.Empty || test_mode.ToString() == "-1" ? string.Empty : ";test_mode:" + test_mode);
-			JSCore.Api("language.getValues", myparams, callingCode.Substring(0, callingCode.IndexOf('(')));
+			JSCore.Api("language.getValues", myparams, methodName.Substring(0, methodName.IndexOf('(')));
 		}
 	}
 }

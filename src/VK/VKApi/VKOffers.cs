@@ -10,37 +10,37 @@ namespace VK.VKApi
 	{
 		public static void OffersEdit(string message, ResponseCallback callback)
 		{
-			var callingCode = callback.Method.ToString().Remove(0, 5);
+			var methodName = callback.Method.ToString().Remove(0, 5);
 			string myparams = "message:" + JSCore.EscapeParam(message);
-			JSCore.Api("offers.edit", myparams, callingCode.Substring(0, callingCode.IndexOf('(')));
+			JSCore.Api("offers.edit", myparams, methodName.Substring(0, methodName.IndexOf('(')));
 		}
 
 		public static void OffersOpen(ResponseCallback callback)
 		{
-			var callingCode = callback.Method.ToString().Remove(0, 5);
+			var methodName = callback.Method.ToString().Remove(0, 5);
 			string myparams = string.Empty;
-			JSCore.Api("offers.open", myparams, callingCode.Substring(0, callingCode.IndexOf('(')));
+			JSCore.Api("offers.open", myparams, methodName.Substring(0, methodName.IndexOf('(')));
 		}
 
 		public static void OffersClose(ResponseCallback callback)
 		{
-			var callingCode = callback.Method.ToString().Remove(0, 5);
+			var methodName = callback.Method.ToString().Remove(0, 5);
 			string myparams = string.Empty;
-			JSCore.Api("offers.close", myparams, callingCode.Substring(0, callingCode.IndexOf('(')));
+			JSCore.Api("offers.close", myparams, methodName.Substring(0, methodName.IndexOf('(')));
 		}
 
 		public static void OffersGet(string uids, ResponseCallback callback)
 		{
-			var callingCode = callback.Method.ToString().Remove(0, 5);
+			var methodName = callback.Method.ToString().Remove(0, 5);
 			string myparams = uids.ToString() == string.Empty || uids.ToString() == "-1" ? string.Empty : "uids:" + uids;
-			JSCore.Api("offers.get", myparams, callingCode.Substring(0, callingCode.IndexOf('(')));
+			JSCore.Api("offers.get", myparams, methodName.Substring(0, methodName.IndexOf('(')));
 		}
 
 		public static void OffersSearch(int count, string text, int age_from, int age_to, int city, int country, int sex, string online, string photo, int status,
 		                                int politic, int university, int edu_form, int edu_status, int school, int district, int station, int group, string company,
 		                                string position, string religion, string interests, string name, ResponseCallback callback)
 		{
-			var callingCode = callback.Method.ToString().Remove(0, 5);
+			var methodName = callback.Method.ToString().Remove(0, 5);
 			string myparams = (count.ToString() == string.Empty || count.ToString() == "-1" ? string.Empty : "count:" + count) +
 			                  (text.ToString() == string.Empty || text.ToString() == "-1" ? string.Empty : ";text:" + JSCore.EscapeParam(text)) +
 			                  (age_from.ToString() == string.Empty || age_from.ToString() == "-1" ? string.Empty : ";age_from:" + age_from) +
@@ -64,66 +64,66 @@ namespace VK.VKApi
 			                  (religion.ToString() == string.Empty || religion.ToString() == "-1" ? string.Empty : ";religion:" + JSCore.EscapeParam(religion)) +
 			                  (interests.ToString() == string.Empty || interests.ToString() == "-1" ? string.Empty : ";interests:" + JSCore.EscapeParam(interests)) +
 			                  (name.ToString() == string.Empty || name.ToString() == "-1" ? string.Empty : ";name:" + JSCore.EscapeParam(name));
-			JSCore.Api("offers.search", myparams, callingCode.Substring(0, callingCode.IndexOf('(')));
+			JSCore.Api("offers.search", myparams, methodName.Substring(0, methodName.IndexOf('(')));
 		}
 
 		public static void OffersGetInboundResponses(int count, int offset, ResponseCallback callback)
 		{
-			var callingCode = callback.Method.ToString().Remove(0, 5);
+			var methodName = callback.Method.ToString().Remove(0, 5);
 			string myparams = (count.ToString() == string.Empty || count.ToString() == "-1" ? string.Empty : "count:" + count) +
 			                  (offset.ToString() == string.Empty || offset.ToString() == "-1" ? string.Empty : ";offset:" + offset);
-			JSCore.Api("offers.getInboundResponses", myparams, callingCode.Substring(0, callingCode.IndexOf('(')));
+			JSCore.Api("offers.getInboundResponses", myparams, methodName.Substring(0, methodName.IndexOf('(')));
 		}
 
 		public static void OffersGetOutboundResponses(int count, int offset, ResponseCallback callback)
 		{
-			var callingCode = callback.Method.ToString().Remove(0, 5);
+			var methodName = callback.Method.ToString().Remove(0, 5);
 			string myparams = (count.ToString() == string.Empty || count.ToString() == "-1" ? string.Empty : "count:" + count) +
 			                  (offset.ToString() == string.Empty || offset.ToString() == "-1" ? string.Empty : ";offset:" + offset);
-			JSCore.Api("offers.getOutboundResponses", myparams, callingCode.Substring(0, callingCode.IndexOf('(')));
+			JSCore.Api("offers.getOutboundResponses", myparams, methodName.Substring(0, methodName.IndexOf('(')));
 		}
 
 		public static void OffersAccept(int uid, ResponseCallback callback)
 		{
-			var callingCode = callback.Method.ToString().Remove(0, 5);
+			var methodName = callback.Method.ToString().Remove(0, 5);
 			string myparams = "uid:" + uid;
-			JSCore.Api("offers.accept", myparams, callingCode.Substring(0, callingCode.IndexOf('(')));
+			JSCore.Api("offers.accept", myparams, methodName.Substring(0, methodName.IndexOf('(')));
 		}
 
 		public static void OffersRefuse(string api_id, string sig, string v, int uid, string format, int test_mode, ResponseCallback callback)
 		{
-			var callingCode = callback.Method.ToString().Remove(0, 5);
+			var methodName = callback.Method.ToString().Remove(0, 5);
 			string myparams = "api_id:" + api_id +
 			                  ";sig:" + sig +
 			                  ";v:" + v +
 			                  ";uid:" + uid +
 			                  (format.ToString() == string.Empty || format.ToString() == "-1" ? string.Empty : ";format:" + format) +
 			                  (test_mode.ToString() == string.Empty || test_mode.ToString() == "-1" ? string.Empty : ";test_mode:" + test_mode);
-			JSCore.Api("offers.refuse", myparams, callingCode.Substring(0, callingCode.IndexOf('(')));
+			JSCore.Api("offers.refuse", myparams, methodName.Substring(0, methodName.IndexOf('(')));
 		}
 
 		public static void OffersSetResponseViewed(string api_id, string sig, string v, string uids, string format, int test_mode, ResponseCallback callback)
 		{
-			var callingCode = callback.Method.ToString().Remove(0, 5);
+			var methodName = callback.Method.ToString().Remove(0, 5);
 			string myparams = "api_id:" + api_id +
 			                  ";sig:" + sig +
 			                  ";v:" + v +
 			                  ";uids:" + uids +
 			                  (format.ToString() == string.Empty || format.ToString() == "-1" ? string.Empty : ";format:" + format) +
 			                  (test_mode.ToString() == string.Empty || test_mode.ToString() == "-1" ? string.Empty : ";test_mode:" + test_mode);
-			JSCore.Api("offers.setResponseViewed", myparams, callingCode.Substring(0, callingCode.IndexOf('(')));
+			JSCore.Api("offers.setResponseViewed", myparams, methodName.Substring(0, methodName.IndexOf('(')));
 		}
 
 		public static void OffersDeleteResponses(string api_id, string sig, string v, string uids, string format, int test_mode, ResponseCallback callback)
 		{
-			var callingCode = callback.Method.ToString().Remove(0, 5);
+			var methodName = callback.Method.ToString().Remove(0, 5);
 			string myparams = "api_id:" + api_id +
 			                  ";sig:" + sig +
 			                  ";v:" + v +
 			                  ";uids:" + uids +
 			                  (format.ToString() == string.Empty || format.ToString() == "-1" ? string.Empty : ";format:" + format) +
 			                  (test_mode.ToString() == string.Empty || test_mode.ToString() == "-1" ? string.Empty : ";test_mode:" + test_mode);
-			JSCore.Api("offers.deleteResponses", myparams, callingCode.Substring(0, callingCode.IndexOf('(')));
+			JSCore.Api("offers.deleteResponses", myparams, methodName.Substring(0, methodName.IndexOf('(')));
 		}
 	}
 }
