@@ -63,9 +63,7 @@ public class SaveScript : MonoBehaviour {
 	/// 0 when nothing was saved under that name.
 	/// </summary>
 	int LoadFromPlayerPrefs(string name) {
-		int levelCount = PlayerPrefs.GetInt(name);
-		
-		return levelCount;
+		return PlayerPrefs.GetInt(name);
 	}
 	
 	void SavePlayerPrefs(string name, int score) {
